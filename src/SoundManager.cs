@@ -116,7 +116,7 @@ public class SoundManager : MonoBehaviour
 	public void StopDialTone()
 	{
 		phoneVO.loop = false;
-		phoneVO.Play();
+		phoneVO.Stop();
 	}
 
 	IEnumerator CO_PlayPhoneRingLoop(float wait)
