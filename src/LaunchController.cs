@@ -125,7 +125,7 @@ public class LaunchController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Not called in the shown code; the name suggests it is a callback from the launch tween.
+    /// Called by the launch tween as its start message.
     /// </summary>
     void TweenLaunchStart() {
         armParticles.SetActive(false);

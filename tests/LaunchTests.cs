@@ -54,7 +54,7 @@ public class LaunchTests : StationTest {
         ArmProgressController.StepComplete();
         Get<FireController>("FireController").StopFire();
         Play("wait 7.8");
-        Click("LaunchButton");
+        Assert.Equal("ledOff", MaterialOf("LaunchLED").name);
         Play("wait 0.5");
         Click("LaunchButton");
         Assert.Equal("ledOn", MaterialOf("LaunchLED").name);
@@ -63,6 +63,7 @@ public class LaunchTests : StationTest {
         ArmProgressController.StepComplete();
         string printed = Play("wait 0.1") + Click("LaunchButton") + Play("wait 3");
         Assert.Equal("stepOn", MaterialOf("LaunchMeterStep3").name);
+        Assert.Equal(2, printed.Split("tween: MainGun launch plays").Length);
         Assert.Contains("particles: ExplosionLeft plays", printed);
         Assert.Contains("particles: ExplosionRight plays", printed);
         Assert.Contains("particles: ExplosionEarth plays", printed);
@@ -77,12 +78,12 @@ public class LaunchTests : StationTest {
         KGFOrbitCam orbitCam = Get<KGFOrbitCam>("MainCamera");
         Play("mouse 960 540", "mouse 10 540", "mouse 5 540");
         Assert.Same(station.objects["LookAtLeft"], orbitCam.GetLookatTarget());
-        Play("mouse 960 540", "mouse 10 540");
-        Assert.Same(station.objects["LookAtLeft"], orbitCam.GetLookatTarget());
-        Play("mouse 960 540", "mouse 1910 540");
+        Play("mouse 960 540", "mouse 1910 540", "mouse 1905 540");
         Assert.Same(station.objects["LookAtCenter"], orbitCam.GetLookatTarget());
         Play("mouse 960 540", "mouse 1910 540");
         Assert.Same(station.objects["LookAtRight"], orbitCam.GetLookatTarget());
+        Play("mouse 960 540", "mouse 10 540", "mouse 5 540");
+        Assert.Same(station.objects["LookAtCenter"], orbitCam.GetLookatTarget());
     }
 
     [Fact]

@@ -32,7 +32,7 @@ public class PanelTests : StationTest {
         OpenDoor();
         Click("Dial1", 7);
         Click("Dial2", 6);
-        Click("Dial3", 3);
+        Click("Dial3", 13);
         Click("Dial4", 5);
         Assert.Equal("ledOff", MaterialOf("ComboLED").name);
 

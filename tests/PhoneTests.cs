@@ -56,7 +56,7 @@ public class PhoneTests : StationTest {
     [Fact]
     public void MenuKeysOpenAnOptionGoBackAndRepeat() {
         Call();
-        Assert.DoesNotContain("phoneVO stops", Dial("5"));
+        Assert.DoesNotContain("phoneVO stops", Dial("5") + Dial("0"));
 
         string printed = Dial("1");
         Assert.Contains("sound: phoneVO plays MenuCabinetVO", printed);

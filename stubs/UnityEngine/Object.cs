@@ -187,10 +187,7 @@ namespace UnityEngine {
         public Vector3 localPosition;
         public Vector3 localEulerAngles;
 
-        public Transform parent {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent { get { return parentTransform; } }
 
         public int childCount { get { return children.Count; } }
 

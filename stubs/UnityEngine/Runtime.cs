@@ -1,5 +1,6 @@
 // Plain stand-in for Unity's runtime services (time, input, screen, application, log, random), not
-// Unity itself: the host sets the input and the screen, the frame loop advances the time.
+// Unity itself: the host sets the input, the screen is 1920 by 1080 pixels, the frame loop advances
+// the time.
 using System;
 
 namespace UnityEngine {
@@ -46,8 +47,8 @@ namespace UnityEngine {
     }
 
     public static class Screen {
-        public static int width { get; set; } = 1920;
-        public static int height { get; set; } = 1080;
+        public static int width { get; } = 1920;
+        public static int height { get; } = 1080;
     }
 
     public static class Application {
