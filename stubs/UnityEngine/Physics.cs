@@ -24,10 +24,10 @@ namespace UnityEngine {
         }
     }
 
-    public class Collider : Component {
+    public abstract class Collider : Component {
         public bool enabled = true;
 
-        public virtual Bounds bounds { get { return new Bounds(transform.position, new Vector3(0, 0, 0)); } }
+        public abstract Bounds bounds { get; }
     }
 
     public class BoxCollider : Collider {
