@@ -77,6 +77,11 @@ public class SoundManager : MonoBehaviour
 		phoneSource.clip = phoneRing;
 		phoneSource.Play();
 
+		// This singleton outlives a scene reload, which destroys the cached controller: find the new one.
+		if (phoneController == null)
+		{
+			phoneController = GameObject.FindWithTag("PhoneController").GetComponent<PhoneController>();
+		}
 		phoneController.RingLight();
 
 		// Schedules the next ring after one clip length, so ringing repeats until StopPhoneRing.

@@ -22,6 +22,21 @@ public class PhoneTests : StationTest {
     }
 
     [Fact]
+    public void ARingAfterASceneReloadLightsTheNewPhone() {
+        // The sound singleton survives a reload; the phone controller is the new scene's.
+        Play("wait 0.1");
+        PhoneController old = Get<PhoneController>("PhoneController");
+        Object.Destroy(old.gameObject);
+        PhoneController phone = new GameObject("PhoneController") { tag = "PhoneController" }.AddComponent<PhoneController>();
+        phone.phoneRoot = old.phoneRoot;
+        phone.ringLight = new GameObject("RingLight").AddComponent<Light>();
+        Play("wait 0.1");
+
+        phone.RingPhone();
+        Assert.Equal(8.0f, phone.ringLight.intensity);
+    }
+
+    [Fact]
     public void PickingUpPlaysTheIntroThenShowsTheMonitorWithTheDialTone() {
         Play("key", "wait 0.5", "click Phone", "wait 1");
         Assert.Equal("DO YOUR JOB", Get<TextMesh>("Screen").text);
